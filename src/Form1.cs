@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace g2bGetComp
@@ -46,6 +48,40 @@ namespace g2bGetComp
         public Form1()
         {
             InitializeComponent();
+        }
+
+        // 전송 버튼: 정리 및 전송 후 서버 응답 표시
+        private async void btnSend_Click(object sender, EventArgs e)
+        {
+            await GetCompDataSendAsync();
+            MessageBox.Show(final_msg);
+        }
+
+        // 입력된 나라장터 응답(JSON)들을 항목별로 정리하고 서버로 전송
+        public async Task GetCompDataSendAsync()
+        {
+            bzmnRegNo = txtBzmnRegNo.Text;
+            g2b_data1_txt = txtG2bData1.Text;
+            g2b_data2_txt = txtG2bData2.Text;
+            g2b_data3_txt = txtG2bData3.Text;
+            g2b_data4_txt = txtG2bData4.Text;
+
+            // 응답마다 모든 정리 함수 실행 (각 함수는 자기 키만 가져가고 나머지는 없음으로 기록)
+            foreach (string jsonTxt in new[] { g2b_data1_txt, g2b_data2_txt, g2b_data3_txt, g2b_data4_txt })
+            {
+                JsonDataArrange.JsonDataArrangeBasicInfo(jsonTxt, this);
+                JsonDataArrange.JsonDataArrangeBasicInfoNew(jsonTxt, this);
+                JsonDataArrange.JsonDataArrangeResultInfo(jsonTxt, this);
+                JsonDataArrange.JsonDataArrangeAbilInfo(jsonTxt, this);
+                JsonDataArrange.JsonDataArrangeFinanceInfo(jsonTxt, this);
+                JsonDataArrange.JsonDataArrangeCertInfo(jsonTxt, this);
+                JsonDataArrange.JsonDataArrangeTrustInfo(jsonTxt, this);
+                JsonDataArrange.JsonDataArrangeSanghoInfo(jsonTxt, this);
+                JsonDataArrange.JsonDataArrangeSininInfo(jsonTxt, this);
+            }
+
+            await JsonDataArrange.ArrDataToSendDataFormatMakeAsync(this);
+            await JsonDataArrange.JsonDataSendAsync(this);
         }
     }
 }

@@ -90,4 +90,32 @@ public class SendTests
         Assert.Equal(@"""""", fields["g2b_data3_txt"]);
         Assert.Equal(@"""{""fnstInfo"":null}""<BsCeoName>이영희", fields["g2b_data4_txt"]);
     }
+
+    [Fact]
+    public async Task FormArrangesPastedResponsesAndSendsBoth()
+    {
+        var form = StubServer.NewForm();
+        const string response1 = @"{""dlBaseInfoM"":{""bzmnRegNo"":""2000000003"",""etpsBaseAddr"":""광주""},""dlRprsvInfoL"":[{""rprsvNm"":""박민수""}],
+            ""intpPrfmncList"":[{""intpNm"":""조경"",""crtrYear"":""2025"",""prfmncAmtTot3"":""1"",""prfmncAmtTot5"":""2"",""prfmncAmtTot10"":""3""}]}";
+        const string response2 = @"{""result"":[{""evlGrdVal"":""B"",""vldTermYmd"":""20261231"",""grdEvlYmd"":""20250101"",""asocLinkSysNo"":""S9"",""critEvlTyNm"":""토목""}],
+            ""dlSmcoCertL"":[{""etpsCertTyCd"":""01"",""etpsCertTyNm"":""중소기업""}]}";
+        form.Controls["txtBzmnRegNo"].Text = "2000000003";
+        form.Controls["txtG2bData1"].Text = response1;
+        form.Controls["txtG2bData2"].Text = response2;
+
+        await form.GetCompDataSendAsync();
+
+        var record = StubServer.Server.Records["2000000003"];
+        Assert.Equal(record.Number + ";2000000003;I", form.final_msg);
+        Assert.Equal("박민수", record.Fields["ceoName"]);
+        Assert.Equal("조경업<col>2025<col>1<col>2<col>3<row>", record.Fields["sil_data_str"]);
+        Assert.Equal("B<col>20261231<col>20250101<col>S9<col>토목<row>", record.Fields["trust_data_str"]);
+        Assert.Equal("01<col>중소기업<col><col><col><col><row>", record.Fields["cert_data_str"]);
+        Assert.Equal(4, record.Conversions.Count);
+
+        var json = StubServer.Server.JsonRecords["2000000003"];
+        Assert.Equal("\"" + response1 + "\"", json["g2b_data1_txt"]);
+        Assert.Equal("\"" + response2 + "\"", json["g2b_data2_txt"]);
+        Assert.Equal("\"\"<BsCeoName>박민수", json["g2b_data4_txt"]);
+    }
 }
