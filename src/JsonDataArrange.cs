@@ -1028,13 +1028,13 @@ namespace g2bGetComp
         public static async Task ArrDataToSendDataFormatMakeAsync(Form1 form)
         {
             // sil_data, abl_data 등은 리스트로 되어 있으므로, join을 통해 문자열로 변환
-            string sil_data_str = hc(form.sil_data);
-            string abl_data_str = hc(form.abl_data);
-            string finc_data_str = hc(form.finc_data);
-            string cert_data_str = hc(form.cert_data);
-            string trust_data_str = hc(form.trust_data);
-            string sanho_data_str = hc(form.sanho_data);
-            string sinin_data_str = hc(form.sinin_data);
+            string sil_data_str = JoinRows(form.sil_data);
+            string abl_data_str = JoinRows(form.abl_data);
+            string finc_data_str = JoinRows(form.finc_data);
+            string cert_data_str = JoinRows(form.cert_data);
+            string trust_data_str = JoinRows(form.trust_data);
+            string sanho_data_str = JoinRows(form.sanho_data);
+            string sinin_data_str = JoinRows(form.sinin_data);
 
             // PHP의 데이터 문자셋을 EUC-KR로 처리 (필요시 적용)
             Encoding euckr = Encoding.GetEncoding("euc-kr");
@@ -1234,7 +1234,7 @@ namespace g2bGetComp
             return WebUtility.HtmlDecode(unescaped);
         }
 
-        internal static string hc(List<object> data)
+        internal static string JoinRows(List<object> data)
         {
             // List<object>인 원소의 하위 원소들을 "<col>"로 연결하고,
             // 각 행은 "<row>"로 구분하여 최종 문자열을 생성합니다.
