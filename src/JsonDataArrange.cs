@@ -948,15 +948,7 @@ namespace g2bGetComp
                 // 최상위 프로퍼티를 순환하며 "result"로 시작하고 "L"로 끝나는 배열 탐색
                 foreach (JProperty prop in root.Properties())
                 {
-                    string key = prop.Name;
-                    JToken value = prop.Value;
-                    JArray resultArray = null;
-
-                    if (key.StartsWith("result") && key.EndsWith("L") && value is JArray)
-                    {
-                        resultArray = (JArray)value;
-                    }
-                    if (resultArray != null)
+                    if (prop.Name.StartsWith("result") && prop.Name.EndsWith("L") && prop.Value is JArray resultArray)
                     {
                         foreach (JToken resultItem in resultArray)
                         {
