@@ -72,7 +72,7 @@ namespace g2bGetComp
             }
         }
 
-        // 숫자1. result 처리 함수 - 새버전
+        // 1. result 처리 함수 - 새버전
         // =======================================================
         public static void JsonDataArrangeBasicInfoNew(string jsonTxt, Form1 form)
         {
